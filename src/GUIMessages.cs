@@ -161,7 +161,7 @@ public class GUIMessages : MonoBehaviour
 			//Modificar la posicion del texto para pasarlo a la pantalla
 			//ir cambiando de posición desde endx a startX
 			//en inoutTime tiene que haberse producido el desplazamiento
-			Message.pixelOffset =  new Vector2(endx+(startx-endx)*(currentTime/inoutTime),starty);
+			Message.pixelOffset =  new Vector2(endx+(startx-endx)*(1-(currentTime/inoutTime)),starty);
 		}
 	}
 	public void WaitBehaviour()
@@ -184,7 +184,7 @@ public class GUIMessages : MonoBehaviour
 			//Modificar la posicion del texto para pasarlo a la pantalla
 			//ir cambiando de posición desde startx a endX
 			//en inoutTime tiene que haberse producido el desplazamiento
-			Message.pixelOffset = new Vector2(endx + (startx-endx)*(1-(currentTime / inoutTime)),starty);
+			Message.pixelOffset = new Vector2(endx + (startx-endx)*(currentTime / inoutTime),starty);
 		}
 	}
 	

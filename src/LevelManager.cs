@@ -269,7 +269,13 @@ public class LevelManager : MonoBehaviour
 		Debug.Log("difficulty : " + difficulty + "--");
 		
 		List<XmlNodeList> lista = new List<XmlNodeList>(); // lista para guardar las listas de xml
-		XmlNodeList niveles = null;
+		XmlDocument xmlDoc = new XmlDocument();
+		xmlDoc.XmlResolver = null;
+		xmlDoc.Load(level+".xml");
+		
+		// Nivel, dificultad y zona: niveles[0] es el elemento de la zona.
+		XmlNodeList dificultad = ((XmlElement)xmlDoc.GetElementsByTagName(level)[0]).GetElementsByTagName(difficulty);
+		XmlNodeList niveles = ((XmlElement)dificultad[0]).GetElementsByTagName(zone);
 		XmlNodeList platforms = ((XmlElement)niveles[0]).GetElementsByTagName("platforms");
 		XmlNodeList items = ((XmlElement)niveles[0]).GetElementsByTagName("items");
 		XmlNodeList enemies = ((XmlElement)niveles[0]).GetElementsByTagName("enemies");
@@ -284,6 +290,7 @@ public class LevelManager : MonoBehaviour
 	public PlatformFactory LoadPlatformsByXMLByZone(XmlNodeList listPlataform, string zone)
 	{
 		if(listPlataform != null){
+			LoadPlatformsByXML(listPlataform);
 		}
 		return listaPlataformas;
 	}
@@ -291,6 +298,7 @@ public class LevelManager : MonoBehaviour
 	public ItemFactory LoadItemsByXMLByZone(XmlNodeList listItems, string zone)
 	{
 		if(listItems != null){
+			LoadItemsByXML(listItems);
 		}
 		
 		
