@@ -120,12 +120,6 @@ namespace UnityEngine
 		public override string name
 		{
 			get { return gameObject.name; }
-			set { gameObject.name = value; }
-		}
-
-		public T GetComponent<T>() where T : Component
-		{
-			return gameObject.GetComponent<T>();
 		}
 
 		public Component GetComponentInChildren(Type type)
