@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 
 
@@ -173,7 +174,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listPlataform)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(int.Parse(node.GetAttribute("positionx")), int.Parse(node.GetAttribute("positiony")), int.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));
@@ -190,7 +191,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listItems)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(int.Parse(node.GetAttribute("positionx")), int.Parse(node.GetAttribute("positiony")), int.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));
@@ -207,7 +208,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listaEnemies)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(int.Parse(node.GetAttribute("positionx")), int.Parse(node.GetAttribute("positiony")), int.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));
@@ -311,7 +312,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listaEnemies)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(int.Parse(node.GetAttribute("positionx")), int.Parse(node.GetAttribute("positiony")), int.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));
@@ -334,7 +335,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listaEnemies)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(int.Parse(node.GetAttribute("positionx")), int.Parse(node.GetAttribute("positiony")), int.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 
 			Debug.Log("INSERTAMOS EN ZONA"+zone);
@@ -456,7 +457,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listPlataform)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx")), float.Parse(node.GetAttribute("positiony")), float.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));
@@ -476,7 +477,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listItems)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx")), float.Parse(node.GetAttribute("positiony")), float.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));
@@ -495,7 +496,7 @@ public class LevelManager : MonoBehaviour
 		foreach (XmlElement node in listaEnemies)
 		{
 			string type = node.GetAttribute("type");
-			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx")), float.Parse(node.GetAttribute("positiony")), float.Parse(node.GetAttribute("positionz")));
+			Vector3 position = new Vector3(float.Parse(node.GetAttribute("positionx"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positiony"), CultureInfo.InvariantCulture), float.Parse(node.GetAttribute("positionz"), CultureInfo.InvariantCulture));
 			int orientation = int.Parse(node.GetAttribute("orientation"));
 			int traslation = int.Parse(node.GetAttribute("traslation"));
 			int special = int.Parse(node.GetAttribute("special"));

@@ -25,6 +25,8 @@ public class GameTests
 	[Fact]
 	public void Temple01PlacesItsFileByZoneResetsTheCountersAndUsesCamera1()
 	{
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
 		GameObject core = Play.Menu();
 		CoreManager.Gamedata.addPuzzle();
 		CoreManager.Gamedata.addEnemyKill();
@@ -32,8 +34,9 @@ public class GameTests
 		Scenes.Frame(0f, "f9");
 		Scenes.Frame(0f);
 		Scenes.Frame(0f);
+		System.Globalization.CultureInfo.CurrentCulture = culture;
 		Assert.Equal("stone stone bridge", Play.Names(CoreManager.Level.listaPlataformas));
-		Assert.Equal(16f, CoreManager.Level.listaPlataformas.UbicationList[2].transform.position.x);
+		Assert.Equal(16.5f, CoreManager.Level.listaPlataformas.UbicationList[2].transform.position.x);
 		Assert.Equal(0, CoreManager.Gamedata.getPuzzleCount() + CoreManager.Gamedata.getEnemyKillCount() + CoreManager.Gamedata.getShamanDeathCount());
 		Assert.Equal(new bool[] { false, true }, System.Array.ConvertAll(core.GetComponentsInChildren<Camera>(), c => c.enabled));
 		
