@@ -169,8 +169,7 @@ public class LevelManager : MonoBehaviour
 	
 	public PlatformFactory LoadPlatformsByXML(XmlNodeList listPlataform)
 	{
-		// Coordinates are parsed as integers here, so "1.5" throws; every attribute must be
-		// present.
+		// Every attribute must be present.
 		foreach (XmlElement node in listPlataform)
 		{
 			string type = node.GetAttribute("type");
