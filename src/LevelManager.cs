@@ -273,12 +273,12 @@ public class LevelManager : MonoBehaviour
 		xmlDoc.XmlResolver = null;
 		xmlDoc.Load(level+".xml");
 		
-		// Nivel, dificultad y zona: niveles[0] es el elemento de la zona.
+		// Nivel, dificultad y zona.
 		XmlNodeList dificultad = ((XmlElement)xmlDoc.GetElementsByTagName(level)[0]).GetElementsByTagName(difficulty);
-		XmlNodeList niveles = ((XmlElement)dificultad[0]).GetElementsByTagName(zone);
-		XmlNodeList platforms = ((XmlElement)niveles[0]).GetElementsByTagName("platforms");
-		XmlNodeList items = ((XmlElement)niveles[0]).GetElementsByTagName("items");
-		XmlNodeList enemies = ((XmlElement)niveles[0]).GetElementsByTagName("enemies");
+		XmlNodeList zonas = ((XmlElement)dificultad[0]).GetElementsByTagName(zone);
+		XmlNodeList platforms = ((XmlElement)zonas[0]).GetElementsByTagName("platforms");
+		XmlNodeList items = ((XmlElement)zonas[0]).GetElementsByTagName("items");
+		XmlNodeList enemies = ((XmlElement)zonas[0]).GetElementsByTagName("enemies");
 		
 		lista.Add(platforms);
 		lista.Add(items);
