@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Reads input once per frame, only for the keys the current state uses.
@@ -16,8 +15,6 @@ public class InputManager : MonoBehaviour {
 	
 	public float HorizontalAxis;
 	public float VerticalAxis;
-	
-	static Dictionary<string,int> ai;
 	
 	public float getHorAxis {
 		get { return HorizontalAxis; }
