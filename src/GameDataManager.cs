@@ -6,7 +6,7 @@ public class GameDataManager : MonoBehaviour {
 	private int		_currentLife;
 	private int		puzzleCount;
 	private int		_enemyDestroyCount;
-	private int		_puzzleCount = 5;
+	private int		_puzzleTotal = 5;
 	private int 	_shamanDeathCount;
 	
 	private float 	Temple01Time;
@@ -69,7 +69,7 @@ public class GameDataManager : MonoBehaviour {
 	/// </summary>
 	public void addPuzzle() {
 		puzzleCount ++;
-		if(puzzleCount == _puzzleCount)
+		if(puzzleCount == _puzzleTotal)
 		{
 			BonusUnlocked = true;
 			GUIMessageController.setStartState("Bonus unlocked!!");
@@ -92,7 +92,7 @@ public class GameDataManager : MonoBehaviour {
 	/// Pieces still to find, e.g. 5 - 2 = 3; negative once more than five are added.
 	/// </summary>
 	public int getPuzzleLeaves() {
-		return _puzzleCount - puzzleCount;
+		return _puzzleTotal - puzzleCount;
 	}
 	
 	public int getEnemyKillCount() {
